@@ -120,7 +120,7 @@ namespace QSUIV
 
 			MainDesc[0] = LocRM.GetString("IDS_QSUI_Network_Description");
 			MainDesc[1] = LocRM.GetString("IDS_QSUI_Display_Description");
-			MainDesc[2] = LocRM.GetString("IDS_QSUI_System_Information_Description");
+			MainDesc[2] = LocRM.GetString("IDS_QSUI_System_Description");
 
 			ReturnToMClink.Text = LocRM.GetString("IDS_MOB_CENTER");
 		}
@@ -196,12 +196,12 @@ namespace QSUIV
 				qssubkey0 = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\";
 				LM = Microsoft.Win32.Registry.LocalMachine;
 				QuickSetRegKey = LM.OpenSubKey(qssubkey0);
-				// GetValue throws if the QuickSet key or the LangDir value is missing, because
-				// this call sits outside the try blocks.
-				Loca = QuickSetRegKey.GetValue("LangDir").ToString();
+				// A missing QuickSet key or LangDir value makes the read throw inside the try, so
+				// the help path stays empty and nothing opens.
 				hf = "";
 				try
 				{
+					Loca = QuickSetRegKey.GetValue("LangDir").ToString();
 					hf = s_gProgramFilesPath + "\\Torritix\\QuickSet\\help\\" + Loca + "\\index.htm";
 				}
 				catch { }
