@@ -12,19 +12,18 @@ namespace QSUIV.Tests
     public class ProgramTests
     {
         static readonly Assembly Program = Assembly.LoadFrom(Path.Combine(AppContext.BaseDirectory, "QSUIV.exe"));
+        static readonly Type Resource1 = Program.GetType("QSUIV.Resource1", true)!;
 
         static string? Text(string key)
         {
-            PropertyInfo property = Program.GetType("QSUIV.Resource1", true)!
-                .GetProperty(key, BindingFlags.Static | BindingFlags.NonPublic)!;
+            PropertyInfo property = Resource1.GetProperty(key, BindingFlags.Static | BindingFlags.NonPublic)!;
             return (string?)property.GetValue(null);
         }
 
         [Fact]
         public void EveryLocalizedStringHasText()
         {
-            string[] keys = Program.GetType("QSUIV.Resource1", true)!
-                .GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
+            string[] keys = Resource1.GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
                 .Select(p => p.Name).Where(n => n.StartsWith("IDS_")).ToArray();
             Assert.Equal(44, keys.Length);
             Assert.All(keys, key => Assert.False(string.IsNullOrWhiteSpace(Text(key)), key));
