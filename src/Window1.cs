@@ -106,8 +106,8 @@ namespace QSUIV
 		[DllImport("LaunchPnlSupport.dll", CallingConvention = CallingConvention.Cdecl)]
 		public static extern bool GetSwitchStatus(ref Byte bStatus);
 		// Need for 64 bit os
-		[DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl)]
-		public static extern Boolean Wow64DisableWow64FsRedirection(IntPtr RedirectPointer);
+		[DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall)]
+		public static extern Boolean Wow64DisableWow64FsRedirection(out IntPtr RedirectPointer);
 		#endregion
 
 		#region Localizer
@@ -664,6 +664,7 @@ namespace QSUIV
 				}
 				catch
 				{
+					status = false;
 				}
 				if (status)
 				{
@@ -1039,7 +1040,7 @@ namespace QSUIV
 			}
 			else
 			{
-				Wow64DisableWow64FsRedirection(RedirectPointer);
+				Wow64DisableWow64FsRedirection(out RedirectPointer);
 				try
 				{
 					Process.Start(mc, "/open");
@@ -1056,13 +1057,13 @@ namespace QSUIV
 		// To make the REturn to MC text fade in and out
 		private void Fadeout(Object sender, RoutedEventArgs e)
 		{
-			ReturnToMCrect.Opacity = .5; ReturnToMClink.FontWeight.Equals(200); ReturnToMClink.Foreground = System.Windows.Media.Brushes.Khaki;
+			ReturnToMCrect.Opacity = .5; ReturnToMClink.FontWeight = FontWeight.FromOpenTypeWeight(200); ReturnToMClink.Foreground = System.Windows.Media.Brushes.Khaki;
 		}
 
 		// To make the REturn to MC text fade in and out
 		private void Fadein(Object sender, RoutedEventArgs e)
 		{
-			ReturnToMCrect.Opacity = 1.0; ReturnToMClink.FontWeight.Equals(500); ReturnToMClink.Foreground = System.Windows.Media.Brushes.White;
+			ReturnToMCrect.Opacity = 1.0; ReturnToMClink.FontWeight = FontWeight.FromOpenTypeWeight(500); ReturnToMClink.Foreground = System.Windows.Media.Brushes.White;
 		}
 
 		private void RightSideFadeIn()
@@ -1137,6 +1138,7 @@ namespace QSUIV
 					// MyList map to upper-case value names. A missing key makes RK1 null and a
 					// missing value makes the cast throw; both end in the catch and give 0.
 					actualvalue = (int)RK1.GetValue(KeyName.ToUpper());
+					RK1.Close();
 				}
 				catch
 				{
