@@ -60,13 +60,13 @@ namespace QSUIV
 		static ArrayList g_RegListFound = new ArrayList();
 
 		// Category arrays
-		static String[] CatList = new String[3];
+		static String[] CatList = new String[MaxLeftSideButtons];
 		static String[] ParmList = { "Network", "Display", "System" };
-		static readonly String[] MainDesc = new String[3];
+		static readonly String[] MainDesc = new String[MaxLeftSideButtons];
 		static readonly String[] ImageList = { "network_sq2_256.png", "Display256.png", "system_info_blue_256.png" };
-		static readonly String[,] ButtonList = new String[3, 4];
-		static readonly String[,] AppList = new String[3, 4];
-		static readonly String[,] DescList = new String[3, 4];
+		static readonly String[,] ButtonList = new String[MaxLeftSideButtons, MaxRightSideButtons];
+		static readonly String[,] AppList = new String[MaxLeftSideButtons, MaxRightSideButtons];
+		static readonly String[,] DescList = new String[MaxLeftSideButtons, MaxRightSideButtons];
 
 		//namespace
 		static String ns = "QSUIV";
@@ -114,13 +114,13 @@ namespace QSUIV
 		public void Localizer()
 		{
 			//Localize strings
-			CatList[0] = LocRM.GetString("IDS_QSUI_Catagory_NETWORK");
-			CatList[1] = LocRM.GetString("IDS_QSUI_Catagory_DISPLAY");
-			CatList[2] = LocRM.GetString("IDS_QSUI_Catagory_SYSTEM");
+			CatList[NetSection] = LocRM.GetString("IDS_QSUI_Catagory_NETWORK");
+			CatList[DisplaySection] = LocRM.GetString("IDS_QSUI_Catagory_DISPLAY");
+			CatList[SystemSection] = LocRM.GetString("IDS_QSUI_Catagory_SYSTEM");
 
-			MainDesc[0] = LocRM.GetString("IDS_QSUI_Network_Description");
-			MainDesc[1] = LocRM.GetString("IDS_QSUI_Display_Description");
-			MainDesc[2] = LocRM.GetString("IDS_QSUI_System_Description");
+			MainDesc[NetSection] = LocRM.GetString("IDS_QSUI_Network_Description");
+			MainDesc[DisplaySection] = LocRM.GetString("IDS_QSUI_Display_Description");
+			MainDesc[SystemSection] = LocRM.GetString("IDS_QSUI_System_Description");
 
 			ReturnToMClink.Text = LocRM.GetString("IDS_MOB_CENTER");
 		}
@@ -385,7 +385,7 @@ namespace QSUIV
 					ShowAllOptions = true;
 			}
 			else
-				SetImages(ImageList[0]);
+				SetImages(ImageList[NetSection]);
 		}
 		#endregion
 
