@@ -39,7 +39,7 @@ namespace QSUIV
 		const int SystemSection = 2;
 		// Variables
 		// Redirect Pointer
-		IntPtr RedirectPointer = (new System.IntPtr());
+		IntPtr RedirectPointer = IntPtr.Zero;
 
 		// Is the window never rendered
 		bool neverRendered = true;
@@ -365,9 +365,7 @@ namespace QSUIV
 		private void CheckCommandLineParamaters()
 		{
 			//If more than one parameter, pass it to s_gParms
-			int Argc = 0;
-
-			Argc = Environment.GetCommandLineArgs().Length; // Argc, aka number of commandline arguments
+			int Argc = Environment.GetCommandLineArgs().Length; // Argc, aka number of commandline arguments
 			if (Argc > 1)
 			{
 				s_gParms = Environment.GetCommandLineArgs()[1];
@@ -574,7 +572,7 @@ namespace QSUIV
 				version = szString.ToString();
 				if (status)
 				{
-					if (version.ToString() != "")
+					if (version != "")
 					{
 						Status.Text = LocRM.GetString("IDS_QSUI_LocationProfiler_Status") + " " + version + "\n";
 					}
@@ -719,7 +717,7 @@ namespace QSUIV
 			// Only the low three bits of the native byte are read: bit 0 is Wi-Fi, bit 1 is
 			// BlueTooth and bit 2 is mobile broadband. For example, 0b101 gives "Wi-Fi, " followed
 			// by the mobile broadband text.
-			BitVector32 bits1 = new BitVector32((int)bMulti_info);
+			BitVector32 bits1 = new BitVector32(bMulti_info);
 
 			int wifi_bit_mask = BitVector32.CreateMask(0);
 			int bt_bit_mask = BitVector32.CreateMask(1);
@@ -974,9 +972,7 @@ namespace QSUIV
 			{
 				if( !System.IO.File.Exists(theapp) )
 				{
-					String myString;
-					myString = System.Environment.GetEnvironmentVariable("PROGRAMW6432");
-					theapp = myString + "\\Torritix\\QuickSet\\NicConfigSvcDlg.exe";
+					theapp = System.Environment.GetEnvironmentVariable("PROGRAMW6432") + "\\Torritix\\QuickSet\\NicConfigSvcDlg.exe";
 				}
 				try
 				{
@@ -1006,20 +1002,14 @@ namespace QSUIV
 		{
 			if (Link2.Text.Length > 1)
 			{
-				if (Link2.Text.Length > 1)
-				{
-					Mystart(AppList[MasterList.SelectedIndex, 1]);
-				}
+				Mystart(AppList[MasterList.SelectedIndex, 1]);
 			}
 		}
 		private void OnClickLink3(Object sender, RoutedEventArgs e)
 		{
 			if (Link3.Text.Length > 1)
 			{
-				if (Link3.Text.Length > 1)
-				{
-					Mystart(AppList[MasterList.SelectedIndex, 2]);
-				}
+				Mystart(AppList[MasterList.SelectedIndex, 2]);
 			}
 		}
 		private void LaunchMC(Object sender, RoutedEventArgs e)
@@ -1033,9 +1023,8 @@ namespace QSUIV
 				{
 					Process.Start(mc, "/open");
 				}
-				catch (Exception com)
+				catch (Exception)
 				{
-					System.Exception comx = com;
 				}
 			}
 			else
@@ -1045,9 +1034,8 @@ namespace QSUIV
 				{
 					Process.Start(mc, "/open");
 				}
-				catch (Exception com)
+				catch (Exception)
 				{
-					System.Exception comx = com;
 				}
 
 			}
