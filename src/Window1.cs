@@ -802,31 +802,30 @@ namespace QSUIV
 		// KnotchChecks This will load all the apps into the array that are installed.
 		public void SetButtons()
 		{
-			int row = 0;
-			int myColumn = 0;
-			// Rows are filled in order and only advance when an entry is added, so the slots in
+			int slot = 0;
+			int category = 0;
+			// Slots are filled in order and only advance when an entry is added, so the slots in
 			// each category stay packed from 0 with no gaps; the click handlers rely on slot 0, 1
 			// and 2 matching Link1, Link2 and Link3.
 			if ((g_RegListFound.Contains("LocationProfiler") && g_RegListFound.Contains("LocationProfiler_Support")) || ShowAllOptions)
 			{
-				// ButtonList, AppList and DescList are indexed [category, slot] even though the
-				// locals are named myColumn and row; myColumn picks the category (0 Network, 1
-				// Display, 2 System) and row picks the slot within it.
-				ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_LP");
-				AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\LocProfiler.exe";
-				DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_LP_Description");
+				// ButtonList, AppList and DescList are indexed [category, slot]; category is 0 Network,
+				// 1 Display or 2 System.
+				ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_LP");
+				AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\LocProfiler.exe";
+				DescList[category, slot] = LocRM.GetString("IDS_QSUI_LP_Description");
 				g_RegListFound.Remove("LocationProfiler");
 				g_RegListFound.Remove("LocationProfiler_Support");
-				row = row + 1;
+				slot = slot + 1;
 			}
 			// The Low LAN Power entry depends on the NICCONFIGSVC service running, not on a
 			// registry flag, so it can appear even when no registry entries are found.
 			if (GetLLPInstalled() || ShowAllOptions)
 			{
-				ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_LLP");
-				AppList[myColumn, row] =  s_gProgramFilesPath + "\\Torritix\\QuickSet\\NicConfigSvcDlg.exe";
-				DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_LLP_Description");
-				row = row + 1;
+				ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_LLP");
+				AppList[category, slot] =  s_gProgramFilesPath + "\\Torritix\\QuickSet\\NicConfigSvcDlg.exe";
+				DescList[category, slot] = LocRM.GetString("IDS_QSUI_LLP_Description");
+				slot = slot + 1;
 			}
 			if ((g_RegListFound.Contains("WiFiLocRadioCtrl")) || ShowAllOptions)
 			{
@@ -835,60 +834,60 @@ namespace QSUIV
 				// the two is ever added.
 				if ((g_RegListFound.Contains("WifiCatcher_Support")))
 				{
-					ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_WifiRadioControl");
-					AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\wifilocator.exe";
-					DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_WifiCatcher_Description");
+					ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_WifiRadioControl");
+					AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\wifilocator.exe";
+					DescList[category, slot] = LocRM.GetString("IDS_QSUI_WifiCatcher_Description");
 					g_RegListFound.Remove("WifiCatcher_Support");
-					row = row + 1;
+					slot = slot + 1;
 				}
 				else
 				{
-					ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_RadioControl");
-					AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\wifilocator.exe";
-					DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_RadioControl_Description");
+					ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_RadioControl");
+					AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\wifilocator.exe";
+					DescList[category, slot] = LocRM.GetString("IDS_QSUI_RadioControl_Description");
 					g_RegListFound.Remove("WiFiLocRadioCtrl");
-					row = row + 1;
+					slot = slot + 1;
 				}
 			}
-			row = 0;
-			myColumn = myColumn + 1;
+			slot = 0;
+			category = category + 1;
 			if ((g_RegListFound.Contains("PanelBrightness_Support") && g_RegListFound.Contains("PanelBrightness")) || ShowAllOptions)
 			{
-				ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_Brightness");
-				AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Brightness.exe";
-				DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_Brightness_Description");
-				row = row + 1;
+				ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_Brightness");
+				AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Brightness.exe";
+				DescList[category, slot] = LocRM.GetString("IDS_QSUI_Brightness_Description");
+				slot = slot + 1;
 			}
 
 			// Hotkeys is always listed in the Display category, so that category never ends up
 			// empty.
-			ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_Hotkeys");
-			AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Hotkeys.exe";
-			DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_Hotkeys_Description");
-			row = row + 1;
+			ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_Hotkeys");
+			AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Hotkeys.exe";
+			DescList[category, slot] = LocRM.GetString("IDS_QSUI_Hotkeys_Description");
+			slot = slot + 1;
 
-			row = 0;
-			myColumn = myColumn + 1;
+			slot = 0;
+			category = category + 1;
 			if (g_RegListFound.Contains("gaming") || ShowAllOptions)
 			{
-				ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_Gaming");
-				AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Gaming.exe";
-				DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_Gaming_Description");
-				row = row + 1;
+				ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_Gaming");
+				AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Gaming.exe";
+				DescList[category, slot] = LocRM.GetString("IDS_QSUI_Gaming_Description");
+				slot = slot + 1;
 			}
 			if (g_RegListFound.Contains("button") || ShowAllOptions)
 			{
-				ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_Button");
-				AppList[myColumn, row] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Button.exe";
-				DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_Button_Description");
-				row = row + 1;
+				ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_Button");
+				AppList[category, slot] = s_gProgramFilesPath + "\\Torritix\\QuickSet\\Button.exe";
+				DescList[category, slot] = LocRM.GetString("IDS_QSUI_Button_Description");
+				slot = slot + 1;
 			}
 			// System Information is always added last in the System category; with both gaming and
 			// button present it sits in slot 2, the last slot the XML and the links expose.
-			ButtonList[myColumn, row] = LocRM.GetString("IDS_QSUI_System_Information");
-			AppList[myColumn, row] = "MSInfo32.exe";
-			DescList[myColumn, row] = LocRM.GetString("IDS_QSUI_System_Information_Description");
-			row = row + 1;
+			ButtonList[category, slot] = LocRM.GetString("IDS_QSUI_System_Information");
+			AppList[category, slot] = "MSInfo32.exe";
+			DescList[category, slot] = LocRM.GetString("IDS_QSUI_System_Information_Description");
+			slot = slot + 1;
 		}
 		#endregion
 
