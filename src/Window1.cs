@@ -53,8 +53,8 @@ namespace QSUIV
 		// Enviornment variables
 		public static String s_gProgramFilesPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
 		public static String s_gSystem32Path = Environment.GetFolderPath(Environment.SpecialFolder.System);
-		public static String s_gapplocaldata = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-		public static String QSPath = s_gapplocaldata + "\\QuickSet.xml";
+		public static String s_gCommonAppDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+		public static String QSPath = s_gCommonAppDataPath + "\\QuickSet.xml";
 
 		// App Arrays
 		static ArrayList g_RegListFound = new ArrayList();
@@ -80,8 +80,8 @@ namespace QSUIV
 
 		//mutex should not be garbage collected, we want to hold on to it
 		//until the application closes
-		private static System.Threading.Mutex mutex = new System.Threading.Mutex(false, "Local\\MyAppName", out RunningInstance);
-		private static bool RunningInstance;
+		private static System.Threading.Mutex mutex = new System.Threading.Mutex(false, "Local\\MyAppName", out FirstInstance);
+		private static bool FirstInstance;
 
 		// ShowAllOptions
 		Boolean ShowAllOptions = false;
@@ -129,9 +129,9 @@ namespace QSUIV
 		#region Constructor
 		public Window1()
 		{
-			// A second instance exits at once without building the window, because RunningInstance
+			// A second instance exits at once without building the window, because FirstInstance
 			// is false when the mutex already existed.
-			if (RunningInstance)
+			if (FirstInstance)
 			{
 				InitializeComponent();
 			}
@@ -189,25 +189,25 @@ namespace QSUIV
 			{
 				RegistryKey LM;
 				RegistryKey QuickSetRegKey;
-				String qssubkey0;
-				String Loca;
-				String hf;
+				String subkey;
+				String LangDir;
+				String HelpFile;
 
-				qssubkey0 = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\";
+				subkey = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\";
 				LM = Microsoft.Win32.Registry.LocalMachine;
-				QuickSetRegKey = LM.OpenSubKey(qssubkey0);
+				QuickSetRegKey = LM.OpenSubKey(subkey);
 				// A missing QuickSet key or LangDir value makes the read throw inside the try, so
 				// the help path stays empty and nothing opens.
-				hf = "";
+				HelpFile = "";
 				try
 				{
-					Loca = QuickSetRegKey.GetValue("LangDir").ToString();
-					hf = s_gProgramFilesPath + "\\Torritix\\QuickSet\\help\\" + Loca + "\\index.htm";
+					LangDir = QuickSetRegKey.GetValue("LangDir").ToString();
+					HelpFile = s_gProgramFilesPath + "\\Torritix\\QuickSet\\help\\" + LangDir + "\\index.htm";
 				}
 				catch { }
 				try
 				{
-					Process.Start(hf);
+					Process.Start(HelpFile);
 				}
 				catch { }
 
@@ -504,16 +504,16 @@ namespace QSUIV
 		// This Read array is used to manage which keys we found that we are looking for and the remaining key items
 		private static void BuildRegArray()
 		{
-			String[] MyList = { "DispConfig", "LocationProfiler", "LocationProfiler_Support", "LomLowPower",
+			String[] FeatureNames = { "DispConfig", "LocationProfiler", "LocationProfiler_Support", "LomLowPower",
 				"PanelBrightness", "WiFiLocRadioCtrl", "WifiCatcher_Support",
 				"gaming", "PanelBrightness_Support", "LLPSVC_Support", "Bali LEDs", "button"};
-			for (int i = 0; i < MyList.Length; i++)
+			for (int i = 0; i < FeatureNames.Length; i++)
 			{
 				// A feature counts as present only when its value under SelectedFeatures is a
 				// positive integer; missing, non-integer or zero values are skipped.
-				if (ReadRegistry(MyList[i]) > 0)
+				if (ReadRegistry(FeatureNames[i]) > 0)
 				{
-					g_RegListFound.Add(MyList[i]);
+					g_RegListFound.Add(FeatureNames[i]);
 				}
 			}
 		}
@@ -526,7 +526,7 @@ namespace QSUIV
 			// start another query meanwhile; it is set back only at the end of the method.
 			StatusOkToCall = false;
 
-			Boolean myBoolean = true;
+			Boolean bStatus = true;
 			System.Threading.Thread.BeginCriticalRegion();
 			bool status = false;
 			// LinkText is compared with the localized button captions, so these branches match
@@ -535,14 +535,14 @@ namespace QSUIV
 			{
 				try
 				{
-					status = GetLomStatus(ref myBoolean);
+					status = GetLomStatus(ref bStatus);
 				}
 				catch
 				{
 				}
 				if (status)
 				{
-					if (myBoolean)
+					if (bStatus)
 					{
 						Status.Text = LocRM.GetString("IDS_QSUI_LLP_ON") + "\n";
 					}
@@ -558,29 +558,29 @@ namespace QSUIV
 			}
 			if (LinkText == LocRM.GetString("IDS_QSUI_LP"))
 			{
-				String version;
+				String profileName;
 				// A 260-character buffer is passed for the profile name; if the native call fails
 				// or throws, status stays false and the buffer contents are ignored.
-				StringBuilder szString = new StringBuilder(260);
+				StringBuilder szProfileName = new StringBuilder(260);
 				try
 				{
-					status = GetLPStatus(szString, ref myBoolean);
+					status = GetLPStatus(szProfileName, ref bStatus);
 				}
 				catch
 				{
 				}
-				version = szString.ToString();
+				profileName = szProfileName.ToString();
 				if (status)
 				{
-					if (version != "")
+					if (profileName != "")
 					{
-						Status.Text = LocRM.GetString("IDS_QSUI_LocationProfiler_Status") + " " + version + "\n";
+						Status.Text = LocRM.GetString("IDS_QSUI_LocationProfiler_Status") + " " + profileName + "\n";
 					}
 					else
 					{
 						Status.Text = LocRM.GetString("IDS_QSUI_LP_Status_NONE") + "\n";
 					}
-					if (myBoolean)
+					if (bStatus)
 					{
 						Status.Text = Status.Text + LocRM.GetString("IDS_QSUI_Adaptor_Switching_ON");
 					}
@@ -598,14 +598,14 @@ namespace QSUIV
 			{
 				try
 				{
-					status = GetWiFiCatcherStatus(ref myBoolean);
+					status = GetWiFiCatcherStatus(ref bStatus);
 				}
 				catch
 				{
 				}
 				if (status)
 				{
-					if (myBoolean)
+					if (bStatus)
 					{
 						Status.Text = LocRM.GetString("IDS_QSUI_WifiCatcher_ON") + "\n";
 					}
@@ -633,14 +633,14 @@ namespace QSUIV
 			{
 				try
 				{
-					status = GetALSStatus(ref myBoolean);
+					status = GetALSStatus(ref bStatus);
 				}
 				catch
 				{
 				}
 				if (status)
 				{
-						if (myBoolean)
+						if (bStatus)
 						{
 							Status.Text = LocRM.GetString("IDS_Brightness_ON") + "\n";
 						}
@@ -656,9 +656,9 @@ namespace QSUIV
 
 				try
 				{
-					// myBoolean still holds the ALS result here; it is read again only after
+					// bStatus still holds the ALS result here; it is read again only after
 					// GetDPSTStatus returns true and has overwritten it.
-					status = GetDPSTStatus(ref myBoolean);
+					status = GetDPSTStatus(ref bStatus);
 				}
 				catch
 				{
@@ -666,7 +666,7 @@ namespace QSUIV
 				}
 				if (status)
 				{
-					if (myBoolean)
+					if (bStatus)
 					{
 						Status.Text = Status.Text + LocRM.GetString("IDS_QSUI_DPST_ON") + "\n";
 					}
@@ -1080,21 +1080,21 @@ namespace QSUIV
 			public int RegCount()
 			{
 				RegistryKey LM;
-				RegistryKey QuickSetRegKey;
-				String qssubkey0;
-				qssubkey0 = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\SelectedFeatures\\";
+				RegistryKey FeaturesKey;
+				String subkey;
+				subkey = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\SelectedFeatures\\";
 				LM = Microsoft.Win32.Registry.LocalMachine;
 
-				QuickSetRegKey = Registry.LocalMachine.OpenSubKey(qssubkey0);
+				FeaturesKey = Registry.LocalMachine.OpenSubKey(subkey);
 				int cnt = 0;
-				if (QuickSetRegKey != null)
+				if (FeaturesKey != null)
 				{
 					// Returns 0 when the SelectedFeatures key does not exist.
-					cnt = QuickSetRegKey.ValueCount;
+					cnt = FeaturesKey.ValueCount;
 				}
 				try
 				{
-					QuickSetRegKey.Close();
+					FeaturesKey.Close();
 					LM.Close();
 				}
 				catch
@@ -1106,33 +1106,33 @@ namespace QSUIV
 			#endregion 
 			#region ReadRegistry
 			// ReadRegistry - reads a selected feature value from the registry
-			private static int ReadRegistry(String KeyName)
+			private static int ReadRegistry(String ValueName)
 			{
-				if (KeyName == null)
+				if (ValueName == null)
 					return 0;
-				String subkey0;
+				String subkey;
 				RegistryKey LM;
-				RegistryKey RK1;
+				RegistryKey FeaturesKey;
 
-				subkey0 = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\SelectedFeatures\\";
+				subkey = "SOFTWARE\\Torritix Computer Corporation\\QuickSet\\SelectedFeatures\\";
 				LM = Microsoft.Win32.Registry.LocalMachine;
-				RK1 = LM.OpenSubKey(subkey0);
+				FeaturesKey = LM.OpenSubKey(subkey);
 				int actualvalue = 0;
 
 				try
 				{
 					// The value name is upper-cased before the lookup, so the mixed-case names in
-					// MyList map to upper-case value names. A missing key makes RK1 null and a
-					// missing value makes the cast throw; both end in the catch and give 0.
-					actualvalue = (int)RK1.GetValue(KeyName.ToUpper());
-					RK1.Close();
+					// FeatureNames map to upper-case value names. A missing key makes FeaturesKey null
+					// and a missing value makes the cast throw; both end in the catch and give 0.
+					actualvalue = (int)FeaturesKey.GetValue(ValueName.ToUpper());
+					FeaturesKey.Close();
 				}
 				catch
 				{
 					try
 					{
 						LM.Close();
-						RK1.Close();
+						FeaturesKey.Close();
 					}
 					catch
 					{
