@@ -762,7 +762,7 @@ namespace QSUIV
 		#endregion
 
 
-		#region CheckStatusInfo
+		#region BadStatus
 		/// <summary>
 		/// Only clears the status text when asked to; MyText is not used.
 		/// </summary>
