@@ -1044,13 +1044,13 @@ namespace QSUIV
 		// To make the REturn to MC text fade in and out
 		private void Fadeout(Object sender, RoutedEventArgs e)
 		{
-			ReturnToMCrect.Opacity = .5; ReturnToMClink.FontWeight = FontWeight.FromOpenTypeWeight(200); ReturnToMClink.Foreground = System.Windows.Media.Brushes.Khaki;
+			ReturnToMCrect.Opacity = .5; ReturnToMClink.FontWeight = FontWeights.ExtraLight; ReturnToMClink.Foreground = System.Windows.Media.Brushes.Khaki;
 		}
 
 		// To make the REturn to MC text fade in and out
 		private void Fadein(Object sender, RoutedEventArgs e)
 		{
-			ReturnToMCrect.Opacity = 1.0; ReturnToMClink.FontWeight = FontWeight.FromOpenTypeWeight(500); ReturnToMClink.Foreground = System.Windows.Media.Brushes.White;
+			ReturnToMCrect.Opacity = 1.0; ReturnToMClink.FontWeight = FontWeights.Medium; ReturnToMClink.Foreground = System.Windows.Media.Brushes.White;
 		}
 
 		private void RightSideFadeIn()
